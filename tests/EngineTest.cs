@@ -86,7 +86,7 @@ public abstract class EngineTest : IDisposable
 		weapons.GunShot.AddComponent<AudioSource>();
 		weapons.HellFire = Host.Prefab(Make("HellFire"));
 		weapons.Bullet = Host.Prefab(Make("Bullet"));
-		weapons.Bullet.AddComponent<BulletScript>();
+		weapons.Bullet.AddComponent<BulletScript>().Speed = 0;
 		weapons.BulletInterval = 0.1f;
 		weapons.BulletRing = Make<Image>("BulletRing");
 		weapons.MissileRing = Make<Image>("MissileRing");
