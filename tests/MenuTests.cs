@@ -61,7 +61,7 @@ public class MenuTests : EngineTest
 		StoreEvents.OnRestoreTransactionsFinished = null;
 		Make<PELDERIXInAppPurchases>("InApp");
 		Host.Frame();
-		var good = Assert.Single(SoomlaStore.Goods);
+		var good = Assert.IsType<SingleUseVG>(Assert.Single(SoomlaStore.Goods));
 		Assert.Equal("name0", good.Name);
 		Assert.Equal(1.0, ((PurchaseWithMarket)good.PurchaseType).MarketItem.Price);
 		string sku = good.ItemId;
