@@ -40,11 +40,11 @@ public class SwipeDetector : MonoBehaviour {
 					float swipeValue = Mathf.Sign(touch.position.x - startPos.x);
 					if (swipeValue > 0 && !HelicopterModel.GetComponent<HelicopterController>().IsOnGround)//right swipe
 					{	
-						HelicopterModel.transform.rigidbody.AddRelativeForce(transform.TransformDirection(Vector3.right * 5000 * DodgeFactor));
+						HelicopterModel.transform.rigidbody.AddRelativeForce(Vector3.right * 5000 * DodgeFactor);
 					}
 					else if (swipeValue < 0 && !HelicopterModel.GetComponent<HelicopterController>().IsOnGround)//left swipe
 					{
-						HelicopterModel.transform.rigidbody.AddRelativeForce(transform.TransformDirection(Vector3.right * -5000 * DodgeFactor));
+						HelicopterModel.transform.rigidbody.AddRelativeForce(Vector3.right * -5000 * DodgeFactor);
 					}
 				}
 				break;

@@ -122,21 +122,17 @@ public class WeaponSystem :MonoBehaviour {
 						GunShot.audio.loop=true;
 						GunShot.audio.Play();				
 						Bullet_Click_Down=true;
-						StartCoroutine(Fire());
+						StartCoroutine("Fire");
 				}
 		}
 	}
 	public void GunFire_Up()
 	{
-		// Does nothing while on the ground.
-		if (gameObject.GetComponent<HelicopterController>().IsOnGround == false) 
-		{
 						GunFireClickDown = false;
 						GunShot.audio.loop=false;
 						GunShot.audio.Stop();
 						StopCoroutine("Fire");				
 						Bullet_Click_Down=false;
-		}
 	}
 		
 	IEnumerator Fire()
@@ -148,7 +144,7 @@ public class WeaponSystem :MonoBehaviour {
 				BulletNew.transform.position = BulletPos.transform.position;
 				BulletNew.transform.eulerAngles = BulletPos.transform.eulerAngles;			
 				yield return new WaitForSeconds (BulletInterval);
-				StartCoroutine (Fire ());
+				StartCoroutine ("Fire");
 		}	
 
 	}

@@ -27,6 +27,26 @@ public class CombatTests : EngineTest
 	}
 
 	[Fact]
+	public void AQuickRepressRunsOneGunChainAndReleaseStopsItAfterLanding()
+	{
+		var weapons = HeliScene();
+		Host.Frame();
+		weapons.GunFire_Down();
+		Host.Run(0.05f);
+		weapons.GunFire_Up();
+		weapons.GunFire_Down();
+		Host.Run(0.5f);
+		Assert.InRange(Count("Bullet(Clone)"), 6, 7);
+
+		weapons.GetComponent<HelicopterController>().IsOnGround = true;
+		weapons.GunFire_Up();
+		int fired = Count("Bullet(Clone)");
+		Host.Run(0.5f);
+		Assert.Equal(fired, Count("Bullet(Clone)"));
+		Assert.False(weapons.GunShot.audio.isPlaying);
+	}
+
+	[Fact]
 	public void MissilesAlternatePodsAndFourEmptyTheRing()
 	{
 		var weapons = HeliScene();

@@ -165,8 +165,15 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine) => Host.Start(new Coroutine { routine = routine, owner = this });
 
-		public void StopCoroutine(string methodName) =>
-			Host.coroutines.RemoveAll(c => c.owner == this && c.routine.GetType().Name.StartsWith("<" + methodName + ">"));
+		public Coroutine StartCoroutine(string methodName) => Host.Start(new Coroutine
+		{
+			routine = (IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null),
+			owner = this,
+			name = methodName
+		});
+
+		/// <summary>As in the engine, stops only the coroutines that were started by this method name.</summary>
+		public void StopCoroutine(string methodName) => Host.coroutines.RemoveAll(c => c.owner == this && c.name == methodName);
 
 		public static void print(object message) => Debug.Log(message);
 
@@ -181,6 +188,7 @@ namespace UnityEngine
 	{
 		internal IEnumerator routine;
 		internal MonoBehaviour owner;
+		internal string name;
 		internal double until;
 		internal int frame;
 	}
