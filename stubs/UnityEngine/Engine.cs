@@ -165,22 +165,18 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine) => Host.Start(new Coroutine { routine = routine, owner = this });
 
-		public Coroutine StartCoroutine(string methodName) => Host.Start(new Coroutine
-		{
-			routine = (IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null),
-			owner = this,
-			name = methodName
-		});
+		public Coroutine StartCoroutine(string methodName) =>
+			Host.Start(new Coroutine { routine = (IEnumerator)Send(methodName), owner = this, name = methodName });
 
 		/// <summary>As in the engine, stops only the coroutines that were started by this method name.</summary>
 		public void StopCoroutine(string methodName) => Host.coroutines.RemoveAll(c => c.owner == this && c.name == methodName);
 
 		public static void print(object message) => Debug.Log(message);
 
-		internal void Send(string method, params object[] args)
+		internal object Send(string method, params object[] args)
 		{
 			var m = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			m?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 0 ? null : args, null);
+			return m?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 0 ? null : args, null);
 		}
 	}
 
