@@ -35,7 +35,7 @@ public class BulletScript : MonoBehaviour {
 	{
 
 			// Skips the helicopter and other bullets; Collided makes one hit count once.
-			if(other.collider.transform.root.tag != "Heli" && other.collider.transform.root.tag != "Heli" && other.collider.tag != "Bullet" && !Collided)
+			if(other.collider.transform.root.tag != "Heli" && other.collider.tag != "Bullet" && !Collided)
 			{
 					// Stops movement and makes the 3-second timer skip its Destroy.
 					Collided = true;
