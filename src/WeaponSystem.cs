@@ -94,14 +94,14 @@ public class WeaponSystem :MonoBehaviour {
 						MissileFireClickDown = true;
 			
 						if (MissileSwitch == false) {
-								GameObject Missile = Instantiate (HellFire, new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
+								GameObject Missile = Instantiate (HellFire, Vector3.zero, Quaternion.identity)as GameObject;
 								Missile.transform.position = MissileLeft.transform.position;
 								Missile.transform.eulerAngles = MissileLeft.transform.eulerAngles;
 								MissileSwitch = true;
 						}
 
 							else {  
-								GameObject Missile = Instantiate (HellFire, new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
+								GameObject Missile = Instantiate (HellFire, Vector3.zero, Quaternion.identity)as GameObject;
 								Missile.transform.position = MissileRight.transform.position;
 								Missile.transform.eulerAngles = MissileRight.transform.eulerAngles;
 								MissileSwitch = false;
@@ -140,7 +140,7 @@ public class WeaponSystem :MonoBehaviour {
 		// Each pass spawns one bullet, waits BulletInterval, then starts itself again; the chain
 		// ends when Bullet_Click_Down is false.
 		if (Bullet_Click_Down==true) {			
-				GameObject BulletNew = Instantiate (Bullet, new Vector3 (0, 0, 0), Quaternion.identity)as GameObject;
+				GameObject BulletNew = Instantiate (Bullet, Vector3.zero, Quaternion.identity)as GameObject;
 				BulletNew.transform.position = BulletPos.transform.position;
 				BulletNew.transform.eulerAngles = BulletPos.transform.eulerAngles;			
 				yield return new WaitForSeconds (BulletInterval);
