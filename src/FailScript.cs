@@ -43,10 +43,7 @@ public class FailScript : MonoBehaviour
                 // Set before the ad is shown; read elsewhere.
                 PlayerPrefs.SetInt("ChartBoastPart", 1);
                 Debug.Log("***************** Show Interstitial GamePlay********************");
-                
-                {
-                    ConsoliAds.Instance.ShowAd(2);
-                }
+                ConsoliAds.Instance.ShowAd(2);
             }
         }
     }
@@ -56,10 +53,9 @@ public class FailScript : MonoBehaviour
         // The time scale is restored before LoadLevel so the reloaded scene does not start frozen.
         Destroy(GameObject.Find("GP"));
         GameObject.FindGameObjectWithTag("Heli").GetComponent<RadarSystem>().enabled = false;
-        GameObject loadingAssets;
         // The loading screen is parented to the existing Canvas with worldPositionStays false so
         // it takes the canvas layout.
-        loadingAssets = Instantiate(Resources.Load("LoadingScreen")) as GameObject;
+        GameObject loadingAssets = Instantiate(Resources.Load("LoadingScreen")) as GameObject;
         loadingAssets.transform.SetParent(GameObject.Find("Canvas").transform, false);
 
         Time.timeScale = 1;
@@ -69,8 +65,7 @@ public class FailScript : MonoBehaviour
     {
         Destroy(GameObject.Find("GP"));
         GameObject.FindGameObjectWithTag("Heli").GetComponent<RadarSystem>().enabled = false;
-        GameObject loadingAssets;
-        loadingAssets = Instantiate(Resources.Load("LoadingScreen")) as GameObject;
+        GameObject loadingAssets = Instantiate(Resources.Load("LoadingScreen")) as GameObject;
         loadingAssets.transform.SetParent(GameObject.Find("Canvas").transform, false);
         Time.timeScale = 1;
         Application.LoadLevel(0);
