@@ -23,13 +23,13 @@ public bool isBaseDestroyed;
 				//make damaged structure
 				isBaseDestroyed = true;
 
-				GameObject pickUp = (GameObject)Instantiate (BaseDestroyed, Vector3.zero, Quaternion.identity);
+				GameObject wreck = (GameObject)Instantiate (BaseDestroyed, Vector3.zero, Quaternion.identity);
 				// Parented under Env first, then the base's world position, rotation and scale are
 				// copied.
-				pickUp.transform.parent = Env.transform;
-				pickUp.transform.position = this.gameObject.transform.position;
-				pickUp.transform.rotation = this.gameObject.transform.rotation;
-				pickUp.transform.localScale = this.gameObject.transform.localScale;
+				wreck.transform.parent = Env.transform;
+				wreck.transform.position = this.gameObject.transform.position;
+				wreck.transform.rotation = this.gameObject.transform.rotation;
+				wreck.transform.localScale = this.gameObject.transform.localScale;
 
 				// Deactivating stops Update, so the wreck is spawned only once.
 				this.gameObject.SetActive (false);
