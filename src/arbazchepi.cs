@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class arbazchepi : MonoBehaviour {
-	private bool done;
+	private bool innerCamActive;
 	public GameObject outercam;
 	public GameObject innercam;
 	// Use this for initialization
@@ -16,17 +16,17 @@ public class arbazchepi : MonoBehaviour {
 
 	public void changecam()
 	{
-		// done is true while the inner camera is active; the first call switches to it.
-		if (done==true) {
+		// The first call switches to the inner camera.
+		if (innerCamActive==true) {
 			outercam.SetActive(true);
 			innercam.SetActive(false);
-			done=false;
+			innerCamActive=false;
 
 
 				} else {
 			innercam.SetActive(true);
 			outercam.SetActive(false);
-			done=true;
+			innerCamActive=true;
 		}	
 	}
 }
